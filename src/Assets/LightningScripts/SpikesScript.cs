@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class SpikesScipt : MonoBehaviour
+{
+    public Transform Player;
+    public int Damage;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.GetComponent<PlayerHealth>())
+        {
+            other.GetComponent<PlayerHealth>().Damage(Damage);
+        }
+    }
+}
