@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SpikesScipt : MonoBehaviour
+public class SpikesScript : MonoBehaviour
 {
     public Transform Player;
     public int Damage;
