@@ -12,25 +12,24 @@ namespace UnityEngine
         None = 0, Sides = 1, Above = 2, Below = 4
     }
 
-    // Every collider is an axis-aligned box of `size` around position + `center`.
+    // Every collider is an axis-aligned box of `size` around its position.
     public class Collider : Component
     {
         const float skin = 0.0001f;
         public bool enabled = true;
         public bool isTrigger;
-        public Vector3 center;
         public Vector3 size = new Vector3(1, 1, 1);
 
         internal static List<Collider> All => Engine.objects.SelectMany(obj => obj.components).OfType<Collider>().Where(box => box.enabled).ToList();
 
         internal Vector3 Min(Vector3 position)
         {
-            return position + center - size / 2;
+            return position - size / 2;
         }
 
         internal Vector3 Max(Vector3 position)
         {
-            return position + center + size / 2;
+            return position + size / 2;
         }
 
         // Boxes that only touch do not overlap.
