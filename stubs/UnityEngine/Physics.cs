@@ -20,7 +20,7 @@ namespace UnityEngine
         public bool isTrigger;
         public Vector3 size = new Vector3(1, 1, 1);
 
-        internal static List<Collider> All => Engine.objects.SelectMany(obj => obj.components).OfType<Collider>().Where(box => box.enabled).ToList();
+        internal static List<Collider> All => FindObjectsOfType<Collider>().Where(box => box.enabled).ToList();
 
         internal Vector3 Min(Vector3 position)
         {
