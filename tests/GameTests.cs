@@ -229,6 +229,7 @@ public class GameTests
         Engine.Load("LevelOne");
         Example.Step("-");
         Assert.Equal(new Vector3(12, 1, 0), PlayerAt);
+        Assert.Equal(2, Checkpoint.AllCheckpoints.Count);
     }
 
     [Fact]

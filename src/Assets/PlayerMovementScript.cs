@@ -154,7 +154,11 @@ public class PlayerMovementScript : MonoBehaviour
     public void ResetPos()
     {
         controller.enabled = false;
-        transform.position = Checkpoint.getCheckpoint(PlayerPrefs.GetInt("Checkpoint")).transform.position;
+        Checkpoint checkpoint = Checkpoint.getCheckpoint(PlayerPrefs.GetInt("Checkpoint"));
+        if (checkpoint)
+        {
+            transform.position = checkpoint.transform.position;
+        }
         controller.enabled = true;
     }
 }

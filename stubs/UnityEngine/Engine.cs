@@ -28,6 +28,7 @@ namespace UnityEngine
             foreach (GameObject obj in objects)
             {
                 obj.destroyed = true;
+                Send(obj, "OnDestroy");
             }
             objects.Clear();
             behaviours.Clear();
@@ -37,10 +38,18 @@ namespace UnityEngine
             BuildScene(scene);
         }
 
-        // One frame with these keys held: Start on each new behaviour, Update on all, then Destroy and LoadScene.
+        // One frame with these keys held: Awake on each new behaviour, then Start, Update on all, then Destroy and LoadScene.
         public static void Frame(params KeyCode[] keys)
         {
             Input.Hold(keys);
+            for (int i = 0; i < behaviours.Count; i++)
+            {
+                if (!behaviours[i].awake)
+                {
+                    behaviours[i].awake = true;
+                    behaviours[i].Call("Awake");
+                }
+            }
             for (int i = 0; i < behaviours.Count; i++)
             {
                 if (!behaviours[i].started)
@@ -66,17 +75,18 @@ namespace UnityEngine
             }
         }
 
-        internal static void Send(GameObject target, string message, object arg)
+        internal static void Send(GameObject target, string message, params object[] args)
         {
             foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
             {
-                script.Call(message, arg);
+                script.Call(message, args);
             }
         }
 
         static void Remove(GameObject obj)
         {
             obj.destroyed = true;
+            Send(obj, "OnDestroy");
             objects.Remove(obj);
             obj.transform.parent = null;
             foreach (Transform child in obj.transform.children.ToList())

@@ -21,6 +21,11 @@ public class Node : MonoBehaviour
         
     }
 
+    private void OnDestroy()
+    {
+        AllNodes.Remove(this);
+    }
+
     public float GetProximity(Vector3 Position)
     {
     

@@ -13,11 +13,16 @@ public class Checkpoint : MonoBehaviour
     public int identifier;
 
     private static bool onStartDone;
-    // Start is called before the first frame update
-    void Start()
+    // Awake is called before any Start, so the player finds the checkpoints when it starts
+    void Awake()
     {
         AllCheckpoints.Add(gameObject.GetComponent<Checkpoint>());
         onStart();
+    }
+
+    private void OnDestroy()
+    {
+        AllCheckpoints.Remove(this);
     }
 
     public static List<Checkpoint> AllCheckpoints = new List<Checkpoint>();
@@ -55,7 +60,7 @@ public class Checkpoint : MonoBehaviour
 
     public static Checkpoint getCheckpoint(int id)
     {
-        Checkpoint ret = new Checkpoint();
+        Checkpoint ret = null;
 
         AllCheckpoints.ForEach(delegate (Checkpoint thisCheckpoint)
         {
