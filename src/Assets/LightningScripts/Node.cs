@@ -46,7 +46,6 @@ public class Node : MonoBehaviour
     public void doStart()
     {
         AllNodes.Add(gameObject.GetComponent<Node>());
-        GameObject deez = Instantiate(Icon, transform);
-        icon = deez;
+        icon = Instantiate(Icon, transform);
     }
 }
