@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, through the example's scenes, then the rules the jobs rest on.
+// One test for each thing the game does, through the example's scenes, then the rules those rest on.
 // The engine's state is static, so the tests run one at a time, each from a clean save.
 using System;
 using System.IO;
@@ -46,7 +46,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job1_RunAndJump()
+    public void RunAndJump()
     {
         Begin("LevelOne");
         Example.Step("RightArrow 60");
@@ -69,7 +69,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job2_CameraFollows()
+    public void CameraFollows()
     {
         Begin("LevelOne");
         Assert.Equal(PlayerAt.y, Example.View.transform.position.y, 3);
@@ -82,7 +82,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job3_LightningArcsToTheNearestUnusedNodeInRange()
+    public void LightningArcsToTheNearestUnusedNodeInRange()
     {
         Begin("LevelOne");
         Engine.Load("LevelOne");
@@ -102,7 +102,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job4_EnemyDiesAfterTwoStrikes()
+    public void EnemyDiesAfterTwoStrikes()
     {
         Begin("LevelOne");
         WalkTo(-4.9f, "LeftArrow");
@@ -120,7 +120,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job5_SwitchedPlatformTurnsAtBothEnds()
+    public void SwitchedPlatformTurnsAtBothEnds()
     {
         Begin("LevelOne");
         Shoot();
@@ -134,7 +134,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job6_WireRelaysOnlyWhenBothConditionsAreSet()
+    public void WireRelaysOnlyWhenBothConditionsAreSet()
     {
         Begin("LevelOne");
         WireNode wire = UnityEngine.Object.FindObjectOfType<WireNode>();
@@ -147,7 +147,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job7_EnemyFallsPatrolsAndHurtsThePlayer()
+    public void EnemyFallsPatrolsAndHurtsThePlayer()
     {
         Begin("LevelOne");
         Transform enemy = Example.Enemy.transform;
@@ -173,7 +173,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job8_PlayerHealthKeysBarAndDeath()
+    public void PlayerHealthKeysBarAndDeath()
     {
         Begin("LevelOne");
         Example.Step("RightArrow 60");
@@ -195,7 +195,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job9_SpikesHurtAndTheKillTriggerKills()
+    public void SpikesHurtAndTheKillTriggerKills()
     {
         Begin("LevelOne");
         WalkTo(17.5f, "RightArrow");
@@ -207,7 +207,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job10_DialogueOpensOnEntryAndClosesAtCloseDialogue()
+    public void DialogueOpensOnEntryAndClosesAtCloseDialogue()
     {
         Begin("LevelOne");
         Animator box = Example.Box.GetComponent<Animator>();
@@ -220,7 +220,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job11_CheckpointSavesAndResetPosReturnsThere()
+    public void CheckpointSavesAndResetPosReturnsThere()
     {
         Begin("LevelOne");
         Assert.Equal(1, PlayerPrefs.GetInt("Checkpoint"));
@@ -233,7 +233,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job12_LevelTransitionSavesAndLoadsTheTarget()
+    public void LevelTransitionSavesAndLoadsTheTarget()
     {
         Begin("LevelOne");
         WalkTo(11.6f, "RightArrow");
@@ -249,7 +249,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job13_MainMenuButtons()
+    public void MainMenuButtons()
     {
         Begin("MainMenu");
         Assert.Equal(new[] { 5, -5, 80f / 9, -80f / 9 }, new[] { MainCameraMenuScript.top, MainCameraMenuScript.bottom, MainCameraMenuScript.right, MainCameraMenuScript.left });
@@ -273,7 +273,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Job14_LeftAltPrintsEachNodesDistance()
+    public void LeftAltPrintsEachNodesDistance()
     {
         Begin("LevelOne");
         Example.Step("LeftAlt");
